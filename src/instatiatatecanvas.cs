@@ -5,8 +5,8 @@ public class instatiatatecanvas : MonoBehaviour {
 	public GameObject canvas;
 	
 	void Awake () {
-		// Spawns the canvas only when no Dontdestroyonload object or Canvas(Clone) already exists.
-		if(FindObjectOfType<Dontdestroyonload>()){
+		// Spawns the canvas only when no DontDestroyOnLoad object or Canvas(Clone) already exists.
+		if(FindObjectOfType<DontDestroyOnLoad>()){
 			Destroy(this.gameObject);
 		}
 		else if (GameObject.Find("Canvas(Clone)") == null)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FluffyUnderware.Curvy.Generator.Modules;
 using FluffyUnderware.Curvy.Controllers;
 using UnityEngine.UI;
 namespace FluffyUnderware.Curvy.Controllers
