@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using FluffyUnderware.Curvy.Controllers;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +20,8 @@ namespace Tests {
 				file = Path.GetTempFileName();
 				File.WriteAllLines(file, prefs);
 			}
+			// A new start of the program has its statics afresh.
+			GameOver.brake = false;
 			output = new StringWriter();
 			Console.SetOut(output);
 			Commands.Start(file);
@@ -32,8 +35,9 @@ namespace Tests {
 		}
 
 		public static void ToLevel(int train, int mission, int level){
-			Do("click GUIManager.OnPlay", "click GUIManager.SelectTrain" + train, "click GUIManager.mission" + mission,
-				"click GUIManager.Level" + level, "show");
+			Do("click GUIManager.OnPlay", "click GUIManager.SelectTrain" + train, "click GUIManager.mission" + mission);
+			Said();
+			Do("click GUIManager.Level" + level, "show");
 		}
 
 		public static GameObject Find(string name){
