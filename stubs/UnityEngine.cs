@@ -105,7 +105,7 @@ namespace UnityEngine {
 			get { return active; }
 		}
 
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 

@@ -159,14 +159,9 @@ namespace UnityEngine {
 		public Material[] sharedMaterials;
 	}
 
+	// Labels are recorded, not drawn, so the place is not kept.
 	public struct Rect {
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height){
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 

@@ -244,7 +244,8 @@ namespace Tests {
 		[Fact]
 		public void BackButton_ShowsTheAdThenQuits(){
 			Start();
-			Do("key Escape", "show");
+			Assert.StartsWith("Menu QUIT ", Do("key Escape"));
+			Do("show");
 			Assert.Contains("StartApp: back ad", Said());
 			Assert.False(Engine.quit);
 			Do("key Escape", "show");
