@@ -146,6 +146,8 @@ public static class Commands {
 			return "null";
 		if (value is Component)
 			return ((Component)value).gameObject.name;
+		if (value is GameObject && !((GameObject)value).activeSelf)
+			return ((GameObject)value).name + "(hidden)";
 		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 }
