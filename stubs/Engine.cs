@@ -14,7 +14,7 @@ namespace UnityEngine {
 		public static List<GameObject> objects = new List<GameObject>();
 		public static List<string> labels = new List<string>();
 		public static Dictionary<string, int> prefs = new Dictionary<string, int>();
-		public static string prefsFile;
+		internal static string prefsFile;
 		public static bool quit;
 
 		internal static List<Object> destroyed = new List<Object>();
