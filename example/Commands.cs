@@ -20,6 +20,11 @@ public static class Commands {
 		{ "SelectTrain2", g => g.TrainLock }, { "SelectTrain3", g => g.TrainLock }, { "SelectTrain4", g => g.TrainLock },
 	};
 
+	// These buttons are objects of their own; the game hides them where they can't be pressed.
+	static readonly Dictionary<string, Func<GUIManager, GameObject>> buttons = new Dictionary<string, Func<GUIManager, GameObject>> {
+		{ "TrainPlus", g => g.TrainMenuPlus }, { "TrainMinus", g => g.TrainMenuMinus }, { "Horn", g => g.HornBtn },
+	};
+
 	// Starts afresh from scene 0 and plays on to the menu.
 	public static void Start(string prefsFile){
 		Engine.Reset(prefsFile);
@@ -73,6 +78,8 @@ public static class Commands {
 		Func<GUIManager, GameObject> cover;
 		if (target is GUIManager && locks.TryGetValue(parts[1], out cover) && cover((GUIManager)target).activeSelf)
 			return "locked: " + button;
+		if (target is GUIManager && buttons.TryGetValue(parts[1], out cover) && !cover((GUIManager)target).activeSelf)
+			return "hidden: " + button;
 		object[] values = method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
 		try {
 			object result = method.Invoke(target, values);

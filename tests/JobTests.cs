@@ -40,6 +40,8 @@ namespace Tests {
 			Assert.False(Shown("TrainMenuPlus"));
 			Assert.EndsWith("cameras: Orangemenucam", Do("click GUIManager.TrainMinus", "click GUIManager.TrainMinus", "click GUIManager.TrainMinus"));
 			Assert.True(Shown("Train1") && !Shown("TrainLock") && !Shown("TrainMenuMinus"));
+			Assert.StartsWith("hidden: GUIManager.TrainMinus", Do("click GUIManager.TrainMinus"));
+			Assert.EndsWith("cameras: Greenmenucam", Do("click GUIManager.TrainPlus"));
 		}
 
 		[Fact]
