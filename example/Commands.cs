@@ -40,26 +40,20 @@ public static class Commands {
 		int frames = 1;
 		if (words.Length == 0)
 			return Status();
-		try {
-			if (words[0] == "click" && words.Length > 1)
-				answer = Click(words[1], words.Skip(2).ToArray());
-			else if (words[0] == "key" && words.Length == 2)
-				Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
-			else if (words[0] == "axis" && words.Length == 3)
-				Engine.SetAxis(words[1], Number(words[2]));
-			else if (words[0] == "slider" && words.Length == 3)
-				answer = Slide(words[1], Number(words[2]));
-			else if (words[0] == "trigger" && words.Length == 3)
-				answer = Trigger(words[1], words[2]);
-			else if (words[0] == "wait" && words.Length == 2)
-				frames = (int)Math.Round(Number(words[1]) / Engine.frameLength);
-			else if (words[0] != "show" && (words[0] != "inspect" || words.Length != 2))
-				return "unknown command: " + line + "\n" + Status();
-		}
-		catch (Exception e) when (e is FormatException || e is ArgumentException) {
-			// A key, number or argument that can't be read.
+		if (words[0] == "click" && words.Length > 1)
+			answer = Click(words[1], words.Skip(2).ToArray());
+		else if (words[0] == "key" && words.Length == 2)
+			Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+		else if (words[0] == "axis" && words.Length == 3)
+			Engine.SetAxis(words[1], Number(words[2]));
+		else if (words[0] == "slider" && words.Length == 3)
+			GameObject.Find(words[1]).GetComponent<Slider>().value = Number(words[2]);
+		else if (words[0] == "trigger" && words.Length == 3)
+			answer = Trigger(words[1], words[2]);
+		else if (words[0] == "wait" && words.Length == 2)
+			frames = (int)Math.Round(Number(words[1]) / Engine.frameLength);
+		else if (words[0] != "show" && (words[0] != "inspect" || words.Length != 2))
 			return "unknown command: " + line + "\n" + Status();
-		}
 		for (int i = 0; i < frames && !Engine.quit; i++)
 			Engine.Frame();
 		if (words[0] == "show")
@@ -94,14 +88,6 @@ public static class Commands {
 		catch (TargetInvocationException e) {
 			return "error: " + e.InnerException.Message;
 		}
-	}
-
-	static string Slide(string name, float value){
-		GameObject target = GameObject.Find(name);
-		if (target == null || target.GetComponent<Slider>() == null)
-			return "no such slider: " + name;
-		target.GetComponent<Slider>().value = value;
-		return "";
 	}
 
 	static string Trigger(string name, string tag){

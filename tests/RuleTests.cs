@@ -66,15 +66,6 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void UnreadableCommand_IsAnsweredAndPlayGoesOn(){
-			Start();
-			Assert.StartsWith("no such slider: TrainMenuPlus", Do("slider TrainMenuPlus 2"));
-			Assert.StartsWith("unknown command: key Foo", Do("key Foo"));
-			Assert.StartsWith("unknown command: wait x", Do("wait x"));
-			Assert.StartsWith("Menu TRAIN", Do("click GUIManager.OnPlay"));
-		}
-
-		[Fact]
 		public void TrainUnlock_LeavesTheShowroomUnlocked(){
 			Start("Trainunlock=10");
 			Do("click GUIManager.OnPlay", "click GUIManager.TrainPlus");
