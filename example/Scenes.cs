@@ -91,12 +91,12 @@ public static class Scenes {
 		return spline;
 	}
 
-	static TrainCarManager1 TrainCar(TrainManager1 train, string name, float position){
+	static TrainCarManager1 TrainCar(TrainManager1 train, string name){
 		TrainCarManager1 car = Child(train, name, true).AddComponent<TrainCarManager1>();
 		car.FrontAxis = Child(car, name + "Front", true).AddComponent<SplineController1>();
 		car.BackAxis = Child(car, name + "Back", true).AddComponent<SplineController1>();
-		car.FrontAxis.RelativePosition = (position + train.AxisDistance / 2) / train.Spline1.Length;
-		car.BackAxis.RelativePosition = (position - train.AxisDistance / 2) / train.Spline1.Length;
+		car.FrontAxis.RelativePosition = train.AxisDistance / 2 / train.Spline1.Length;
+		car.BackAxis.RelativePosition = -train.AxisDistance / 2 / train.Spline1.Length;
 		return car;
 	}
 
@@ -112,8 +112,9 @@ public static class Scenes {
 		CurvySpline track = Track("Track", new Vector3(0, 1, 0), new Vector3(50, 1, 0), new Vector3(50, 1, 50), new Vector3(0, 1, 50));
 		TrainManager1 train = Make<TrainManager1>("TrainManager1");
 		train.Spline1 = track;
-		TrainCarManager1 first = TrainCar(train, "Car1", 50);
-		TrainCar(train, "Car2", 39);
+		train.Position = 55;
+		TrainCarManager1 first = TrainCar(train, "Car1");
+		TrainCar(train, "Car2");
 		Make<MotorController>("MotorController").Spline = track;
 		MDJunctionControl junction = GameObject.Find("TrackPoint0").AddComponent<MDJunctionControl>();
 		junction.sliderturn = Make<Slider>("sliderturn");

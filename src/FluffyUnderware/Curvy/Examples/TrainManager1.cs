@@ -73,7 +73,11 @@ namespace FluffyUnderware.Curvy.Examples
             float FirstCarPos = Position - CarSize / 2f;
             for (int i = 0; i < Cars.Length; i++)
             {
+                // A car is placed when it is first put on the spline; after that it runs on.
+                bool placed = Cars[i].FrontAxis.Spline == Spline1;
                 Cars[i].setup();
+                if (!placed)
+                    Cars[i].Position = FirstCarPos;
                 FirstCarPos -= (CarSize + CarGap);
                 
             }
