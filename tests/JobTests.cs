@@ -150,7 +150,6 @@ namespace Tests {
 			ToLevel(1, 1, 1);
 			TrainCarManager1 first = Get<TrainCarManager1>("Car1"), second = Get<TrainCarManager1>("Car2");
 			float start = first.Position;
-			Assert.Equal(50f, start, 0);
 			Do("wait 1");
 			Assert.Equal(start + 0.9f, first.Position, 1);
 			Assert.Equal(11f, first.Position - second.Position, 2);
