@@ -17,7 +17,7 @@ public class GameOver : MonoBehaviour {
 
 	bool ispause = false;
 	bool isadshow = false;
-	SplineController[] sp = null;
+	SplineController[] controllers = null;
 
 
 	bool isgamewin = false;
@@ -60,12 +60,12 @@ public class GameOver : MonoBehaviour {
 
 	public void PauseButton()
 	{
-		// Pausing only disables every SplineController, which stops the karts. Time scale is left
+		// Pausing only disables every SplineController, which stops the trains. Time scale is left
 		// untouched.
-		sp = FindObjectsOfType(typeof(SplineController)) as SplineController[];        
-		foreach (SplineController siblingWayPoint in sp)
+		controllers = FindObjectsOfType(typeof(SplineController)) as SplineController[];        
+		foreach (SplineController controller in controllers)
 		{
-			siblingWayPoint.enabled = false;
+			controller.enabled = false;
 		}
 
 			ispause = true;
@@ -78,10 +78,10 @@ public class GameOver : MonoBehaviour {
 	}
 	public void ReumeButton()
 	{
-		sp = FindObjectsOfType(typeof(SplineController)) as SplineController[];        
-		foreach (SplineController siblingWayPoint in sp)
+		controllers = FindObjectsOfType(typeof(SplineController)) as SplineController[];        
+		foreach (SplineController controller in controllers)
 		{
-			siblingWayPoint.enabled = true;
+			controller.enabled = true;
 		}
 		ispause = false;
 		gameObject.GetComponent<AudioSource>().Play();

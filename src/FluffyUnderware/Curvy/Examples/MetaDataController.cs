@@ -50,7 +50,7 @@ namespace FluffyUnderware.Curvy.Examples
         {
 
             float aOffset = Spline.InterpolateMetadata<HeightMetadata, float>(RelativePosition);
-            // The lift is along the kart's own up axis and is reapplied after every update. For
+            // The lift is along the object's own up axis and is reapplied after every update. For
             // example, metadata 0.4 with MaxHeight 5 lifts by 2 units.
             transform.Translate(0f, aOffset * MaxHeight, 0, Space.Self);
 
