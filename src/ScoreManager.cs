@@ -27,7 +27,7 @@ public class ScoreManager : MonoBehaviour {
 	public string GetTimeString(int timeTkn){
 
 
-		int min = (int) (timeTkn / 60);
+		int min = timeTkn / 60;
 		int sec = timeTkn % 60;
 
 		if (sec < 10 && min < 10)
